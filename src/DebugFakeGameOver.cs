@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class DebugFakeGameOver : MonoBehaviour {
+
+	public void OnClick() {
+		var items = new List<CombineItem>();
+		for(var x = 0; x < 6; x++) {
+			for(var y = 0; y < 6; y++) {
+				var info = DataManger.instance.GetTileInfo(x, y);
+				if(info != null && info.item != null) {
+					var item = info.item;
+					items.Add(item);
+					// Each item is detached from its tile before its game-over animation destroys
+					// it.
+					item.CleanTileReference();
+					item.animator.PlayGameOverAnimationAndDestory();
+				}
+			}
+		}
+		// The dialog receives every item that was on the board.
+		DialogUtils.PopGameOver(items);
+	}
+}

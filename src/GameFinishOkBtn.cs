@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GameFinishOkBtn : MonoBehaviour
+{
+    public GameFinishOverlay dialog;
+
+	private void OnClick ()
+	{
+		dialog.OnClickOkBtn ();
+	}
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+/// <summary>
+/// Lookups into the game scene hierarchy by fixed paths.
+/// </summary>
+public class GameSceneUtils
+{
+	public static Vector3 GetPlayZoneTileCenterPos(int _tileIndexX, int _tileIndexY)
+	{
+		// Path must match the scene hierarchy; rows are Line_Y and cells PlayZoneTile_X.
+		string thisPath = "UI Root/MiddlePanel/CenterArea/GameTile/GamePlayZone/Line_"+_tileIndexY+"/PlayZoneTile_"+_tileIndexX;
+		UIWidget additionTileGoUIWidget = CECacaheFind.instance.GetCompoentInGameObject<UIWidget>(thisPath);
+		Transform parentTileGoParentTrans = additionTileGoUIWidget.transform.parent;
+		
+		Vector3 returnPosV3 = additionTileGoUIWidget.transform.localPosition;
+		returnPosV3.x += additionTileGoUIWidget.width/2;
+		// Y comes from the row's parent, not the tile itself.
+		returnPosV3.y = parentTileGoParentTrans.localPosition.y;
+		returnPosV3.y += additionTileGoUIWidget.height/2;
+		return returnPosV3;
+	}
+	
+	public static GameObject GetCloneGoByPath(string _fullPath)
+	{
+		GameObject originalGo = CECacaheFind.instance.GetGameObjectByFullPath(_fullPath);
+		if (originalGo != null)
+		{
+			// Returns an independent clone; the cached original stays untouched.
+			GameObject cloneGo = MonoBehaviour.Instantiate(originalGo) as GameObject;
+			return cloneGo;
+		}
+		else
+		{
+			Debug.LogErrorFormat("Can't find prefab at : {0} ", new object[] {_fullPath});
+			// Callers must handle null when the path is not found.
+			return null;
+		}
+	}
+	
+	public static bool IsSwapTile(int _tileX, int _tileY)
+	{
+		// The swap slot is the cell at x 0, y 5.
+		return (_tileX == 0 && _tileY == 5);
+	}
+	
+	public static bool IsBoom(MetaCombinItem _meta)
+	{
+		// Compared by the itemType string "boom".
+		return (_meta.itemType == "boom");
+	}
+	
+	public static bool IsCrystal(MetaCombinItem _meta)
+	{
+		return false;
+	}
+	
+	public static bool IsShovel(MetaCombinItem _meta)
+	{
+		return false;
+	}
+}
