@@ -216,7 +216,7 @@ public static class DialogUtils
     /// </summary>
     /// <param name="_dialogKey">Dialog key.</param>
     /// <param name="_attributeIndex">Attribute index.</param>
-    public static void PopTutorialDialog(TUTORIL_DIALOG_KEY _dialogKey, int _attributeIndex)
+    public static void PopTutorialDialog(int _dialogKey, int _attributeIndex)
     {
         GameObject _dlgRootGo = CECacaheFind.instance.GetGameObjectByFullPath("UI Root/DialogRoot");
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using DG.Tweening;
-using UnityEngine.SocialPlatforms.Impl;
-using WhichEngine.Core;
 
 /// <summary>
 /// The in-game item shop; choosing an item passes it to the caller's callback and closes.

@@ -3,11 +3,12 @@ using DG.Tweening;
 using CopyEngine;
 
 /// <summary>
-/// The settings dialog; its close button handler is empty.
+/// The settings dialog; its close button closes it.
 /// </summary>
 public class SettingDialog : DialogBasic
 {
 	public void OnClickCloseBtn ()
 	{
+		Close ();
 	}
 }

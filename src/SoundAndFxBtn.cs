@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using CopyEngine;
-using LitJson;
 
 /// <summary>
 /// Toggles background music or sound effects, chosen by isTypeBgMusic, showing the state by colour,

@@ -1,6 +1,5 @@
 using CopyEngine;
 using DG.Tweening;
-using LitJson;
 using UnityEngine;
 
 /// <summary>

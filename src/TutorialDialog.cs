@@ -1,7 +1,5 @@
 using UnityEngine;
 using CopyEngine;
-using LitJson;
-using PathologicalGames;
 
 /// <summary>
 /// A tutorial page that marks itself as seen when hidden.
