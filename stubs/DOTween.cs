@@ -17,7 +17,7 @@ namespace DG.Tweening
 
 	public delegate void TweenCallback();
 
-	public enum Ease { Unset, Linear, OutQuad, InBack, OutBack }
+	public enum Ease { Linear, OutQuad, InBack, OutBack }
 
 	public enum LoopType { Restart, Yoyo }
 
@@ -120,7 +120,11 @@ namespace DG.Tweening
 	{
 		internal readonly List<Tween> mTweens = new List<Tween>();
 
-		internal Sequence() { DOTween.Add(this); }
+		internal Sequence()
+		{
+			ease = Ease.Linear;
+			DOTween.Add(this);
+		}
 
 		internal override void Startup() { }
 

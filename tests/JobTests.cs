@@ -45,6 +45,8 @@ public class JobTests : GameTest
 		Player.Tile(2, 3);
 		Assert.Equal((2, 3), (data.currentSelectTile.tileX, data.currentSelectTile.tileY));
 		Assert.Equal(".", At(2, 3));
+		Player.Wait(0.6f);
+		Assert.Equal(200, Find(TOP_BAR + "NPC").transform.localPosition.x);
 		Player.Tile(2, 3);
 		Player.Wait(1.5f);
 		Assert.Equal(new[] { "A_1", ".", "." }, new[] { At(2, 3), At(2, 2), At(3, 2) });
@@ -381,6 +383,7 @@ public class JobTests : GameTest
 		Assert.False(PlayerPrefs.HasKey("save"));
 		Player.Wait(0.1f);
 		Assert.Equal("Step: 0", Text(DEBUG_PANEL + "DebugStepLabel"));
+		Assert.Equal("Type: " + data.debugRandnomType, Text(DEBUG_PANEL + "DebugRandomTypeLabel"));
 		Player.Press(DEBUG_PANEL + "DebugI18N", "OnClickChangeToEnBtn");
 		Assert.Equal("English", Localization.language);
 		Player.Click(DEBUG_PANEL + "DebugAddGameOverItem");

@@ -41,9 +41,8 @@ namespace UnityEngine
 			if (!ReferenceEquals(go, null)) EngineLoop.mPendingDestroy.Add(go);
 		}
 
-		public static void DontDestroyOnLoad(Object obj)
+		public static void DontDestroyOnLoad(GameObject go)
 		{
-			GameObject go = obj as GameObject ?? ((Component)obj).gameObject;
 			go.transform.root.gameObject.mScene = EngineLoop.PERSISTENT_SCENE;
 		}
 
@@ -53,7 +52,7 @@ namespace UnityEngine
 		/// </summary>
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
+			var source = original as GameObject;
 			var map = new Dictionary<Object, Object>();
 			EngineLoop.mDeferAwake++;
 			GameObject clone = CloneTree(source, map);
@@ -330,18 +329,16 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForEndOfFrame { }
 
-	public class AsyncOperation : YieldInstruction
+	public class AsyncOperation
 	{
 		public bool isDone { get; internal set; }
 	}

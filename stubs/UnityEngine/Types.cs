@@ -49,8 +49,6 @@ namespace UnityEngine
 		public override bool Equals(object other) { return other is Vector3 v && this == v; }
 
 		public override int GetHashCode() { return (x, y, z).GetHashCode(); }
-
-		public override string ToString() { return string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x, y, z); }
 	}
 
 	public struct Color
@@ -87,8 +85,6 @@ namespace UnityEngine
 
 		public static void Log(object message) { Write(LogType.Log, message + string.Empty); }
 
-		public static void LogWarning(object message) { Write(LogType.Warning, message + string.Empty); }
-
 		public static void LogError(object message) { Write(LogType.Error, message + string.Empty); }
 
 		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
@@ -105,7 +101,7 @@ namespace UnityEngine
 		public static float deltaTime { get { return EngineLoop.FRAME_TIME; } }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public sealed class Input
 	{
@@ -161,14 +157,14 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public float duration = 1f;
+		const float DURATION = 1f;
 		float mStartTime = -1;
 
-		/// <summary>Alive for its duration after the first time it is asked.</summary>
+		/// <summary>Alive for a second after the first time it is asked.</summary>
 		public bool IsAlive()
 		{
 			if (mStartTime < 0) mStartTime = Time.time;
-			return Time.time - mStartTime < duration;
+			return Time.time - mStartTime < DURATION;
 		}
 	}
 
