@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine, UnityEngine.SceneManagement): its value types,
 // Random, Debug, Time, Input, Application, Animator, ParticleSystem, colliders, the sound device,
-// PlayerPrefs, JsonUtility, Resources and the SceneManager, written from the game's callers.
+// PlayerPrefs, JsonUtility, Resources and the SceneManager; and for Unity's Android bridge
+// (AndroidJavaClass, AndroidJavaObject) with the device and the Bmob pay SDK behind it, which
+// answers every purchase unpaid. Written from the game's callers.
 using System;
 using System.Collections.Generic;
 using System.IO;
