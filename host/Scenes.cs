@@ -172,8 +172,10 @@ public static class Scenes
 		}
 		Sprite(playZone, "SelectTile", "SelectTile").gameObject.AddComponent<SelectTile>();
 		Add<UIWidget>(playZone, "OepnChestsIcon", active: false);
-		Add<SwapPlaceTile>(playZone, "SwapPlaceTile", 50, 550).gameObject.AddComponent<UIWidget>();
-		Go("IconPH", playZone.transform.Find("SwapPlaceTile").gameObject);
+		GameObject swapPlace = Go("SwapPlaceTile", playZone, 50, 550);
+		swapPlace.AddComponent<UIWidget>();
+		Go("IconPH", swapPlace);
+		swapPlace.AddComponent<SwapPlaceTile>();
 		Add<GameOverHaveBoomGuideArrow>(playZone, "SwapPlaceGuide").guideArrow = Add<UIWidget>(playZone, "GuideArrow", 0, -1000, false);
 	}
 
@@ -323,11 +325,10 @@ public static class Scenes
 	{
 		string what = isMusic ? "Music" : "Sound";
 		GameObject button = Button(dialog, name, 100, y);
-		Sprite(button, "Bg", string.Empty);
 		button.AddComponent<UISprite>().spriteName = what + "_On";
 		SoundAndFxBtn toggle = button.AddComponent<SoundAndFxBtn>();
 		toggle.isTypeBgMusic = isMusic;
-		toggle.btnBg = button.transform.Find("Bg").GetComponent<UIWidget>();
+		toggle.btnBg = Sprite(button, "Bg", string.Empty);
 		toggle.enableColor = Color.white;
 		toggle.disableColor = new Color(0.5f, 0.5f, 0.5f);
 		toggle.disableSpriteName = what + "_Off";
