@@ -22,7 +22,7 @@ public class CECacaheFind
 		if (mCache.TryGetValue(fullPath, out GameObject cached) && cached != null) return cached;
 		string[] parts = fullPath.Split(new[] { '/' }, 2);
 		GameObject root = EngineLoop.Roots().LastOrDefault(r => r.name == parts[0]);
-		Transform found = root == null || parts.Length == 1 ? root?.transform : root.transform.Find(parts[1]);
+		Transform found = root == null ? null : parts.Length == 1 ? root.transform : root.transform.Find(parts[1]);
 		if (found == null) return null;
 		mCache[fullPath] = found.gameObject;
 		return found.gameObject;

@@ -17,7 +17,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> mObjects = new List<GameObject>();
 		internal static readonly List<GameObject> mPendingDestroy = new List<GameObject>();
 		internal static readonly List<Coroutine> mCoroutines = new List<Coroutine>();
-		internal static readonly List<Action> mEndOfFrame = new List<Action>();
+		static readonly List<Action> mEndOfFrame = new List<Action>();
 		static readonly List<Action> mNextFrame = new List<Action>();
 		static readonly Dictionary<string, Action> mSceneBuilders = new Dictionary<string, Action>();
 		static readonly List<string> mLoadedScenes = new List<string>();
