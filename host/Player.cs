@@ -36,7 +36,7 @@ public static class Player
 		return true;
 	}
 
-	/// <summary>A touch: NGUI's OnClick on the object at the path, then a frame.</summary>
+	/// <summary>A touch: NGUI's OnClick on the object at the path, within a frame.</summary>
 	public static bool Click(string path)
 	{
 		return Touch(path, "OnClick", null);
@@ -72,16 +72,19 @@ public static class Player
 
 	static bool Touch(string path, string method, string arg)
 	{
-		string blocked = WhyUnreachable(path, method);
-		if (blocked != null)
+		string blocked = null;
+		EngineLoop.Frame(() =>
 		{
-			Console.WriteLine("(the touch does not reach " + path + ": " + blocked + ")");
-		}
-		else
-		{
-			CECacaheFind.instance.GetGameObjectByFullPath(path).SendMessage(method, arg);
-		}
-		EngineLoop.Frame();
+			blocked = WhyUnreachable(path, method);
+			if (blocked != null)
+			{
+				Console.WriteLine("(the touch does not reach " + path + ": " + blocked + ")");
+			}
+			else
+			{
+				CECacaheFind.instance.GetGameObjectByFullPath(path).SendMessage(method, arg);
+			}
+		});
 		return blocked == null;
 	}
 

@@ -1,5 +1,6 @@
 // The game's start: builds the scenes, opens the Menu scene and plays the commands read from
-// standard input, one a line, until the input ends or the game quits.
+// standard input, one a line, until the input ends or the game quits, and then destroys
+// every object, as Unity does on quit.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -20,5 +21,6 @@ public static class Program
 			Console.WriteLine("> " + line);
 			if (!Player.Execute(line)) Console.WriteLine("(not a command: " + line + ")");
 		}
+		EngineLoop.Reset();
 	}
 }

@@ -52,6 +52,7 @@ public abstract class GameTest : IDisposable
 			type.GetField("mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		}
 		CECacaheFind.instance.Clear();
+		DialogResHoder.instance = null;
 	}
 
 	protected static void OpenMenu()

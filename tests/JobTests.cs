@@ -23,6 +23,7 @@ public class JobTests : GameTest
 		Player.Click("UI Root/MenuSceneSettingBtn");
 		Assert.True(IsOpen("SettingDialog"));
 		Assert.True(Find(DIALOG_ROOT + "GrayBg").activeSelf);
+		Assert.All(new[] { "SoundBtn", "MusicBtn", "EnglishBtn" }, button => Assert.NotNull(Find(DIALOG_ROOT + "SettingDialog(Clone)/" + button)));
 	}
 
 	[Fact]

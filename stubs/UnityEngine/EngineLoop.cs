@@ -59,7 +59,7 @@ namespace UnityEngine
 			return mObjects.Where(go => go.transform.parent == null && IsLive(go) && go.mScene != PERSISTENT_SCENE);
 		}
 
-		/// <summary>Destroys every object and scene, for a fresh start.</summary>
+		/// <summary>Destroys every object and scene, for a fresh start or on quit.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject go in mObjects.ToArray()) DestroyNow(go);
@@ -79,7 +79,9 @@ namespace UnityEngine
 			for (int i = 0; i < frames && !quitRequested; i++) Frame();
 		}
 
-		public static void Frame()
+		/// <summary>A frame; the player's touch, if any, comes after its Starts and before its Updates,
+		/// and what the touch made starts before them too.</summary>
+		public static void Frame(Action touch = null)
 		{
 			frameCount++;
 			time += FRAME_TIME;
@@ -87,17 +89,11 @@ namespace UnityEngine
 			mNextFrame.Clear();
 			foreach (Action a in later) a();
 
-			GameObject[] objects = mObjects.ToArray();
-			foreach (GameObject go in objects)
+			StartNew();
+			if (touch != null)
 			{
-				foreach (Component c in go.mComponents.ToArray())
-				{
-					if (c is Behaviour b && b.enabled && c.mAwoken && !c.mStarted && IsLive(go) && go.activeInHierarchy)
-					{
-						c.mStarted = true;
-						Send(c, "Start", null);
-					}
-				}
+				touch();
+				StartNew();
 			}
 			foreach (GameObject go in mObjects.ToArray())
 			{
@@ -128,6 +124,22 @@ namespace UnityEngine
 			}
 			mObjects.RemoveAll(go => go.mDestroyed);
 			mKeyUp = null;
+		}
+
+		/// <summary>Start for each enabled behaviour that is awake and has not started.</summary>
+		static void StartNew()
+		{
+			foreach (GameObject go in mObjects.ToArray())
+			{
+				foreach (Component c in go.mComponents.ToArray())
+				{
+					if (c is Behaviour b && b.enabled && c.mAwoken && !c.mStarted && IsLive(go) && go.activeInHierarchy)
+					{
+						c.mStarted = true;
+						Send(c, "Start", null);
+					}
+				}
+			}
 		}
 
 		internal static void NextFrame(Action action) { mNextFrame.Add(action); }
