@@ -120,7 +120,7 @@ public static class Scenes
 		uiRoot.AddComponent<UIRoot>();
 		MakeTopBar(Go("TopBar", Go("TopPanel", uiRoot), 0, 450));
 		MakeBoard(Go("GameTile", Add<UIWidget>(Go("MiddlePanel", uiRoot), "CenterArea", -300, -350).gameObject));
-		MakeBottomBar(Add<BottomBarHandle>(Go("BottomPanel", uiRoot), "BottomBar", 0, -450), catalogue);
+		MakeBottomBar(Add<BottomBarHandle>(Go("BottomPanel", uiRoot), "BottomBar", 0, -450));
 		MakeDialogRoot(uiRoot);
 		touchDisableManger.touchDisablePanel = Go("TouchDisablePanel", uiRoot, active: false);
 		touchDisable.overlay = Go("TouchDisable", uiRoot, active: false);
@@ -179,13 +179,13 @@ public static class Scenes
 		Add<GameOverHaveBoomGuideArrow>(playZone, "SwapPlaceGuide").guideArrow = Add<UIWidget>(playZone, "GuideArrow", 0, -1000, false);
 	}
 
-	static void MakeBottomBar(BottomBarHandle bottomBar, MetaCombinItem[] catalogue)
+	static void MakeBottomBar(BottomBarHandle bottomBar)
 	{
 		bottomBar.selectOverlay = Go("SelectOverlay", bottomBar.gameObject, active: false);
 		BottomBarCoinsNumTF coins = Label(bottomBar.gameObject, "CoinsTF", x: -250).gameObject.AddComponent<BottomBarCoinsNumTF>();
 		coins.fxStartPosPH = Go("CoinsFxPH", bottomBar.gameObject, -250, 40).transform;
 		int index = 0;
-		foreach (MetaCombinItem meta in catalogue.Where(m => m.shopBuyItemCost > 0))
+		foreach (MetaCombinItem meta in MetaManger.instance.GetShopCanBuyItemArray())
 		{
 			GameObject button = Button(bottomBar.gameObject, "ShopItem_" + meta.combinType, index++ * 150 - 100);
 			button.AddComponent<ButtonPlaySound>();

@@ -8,9 +8,8 @@ using CopyEngine;
 public class TutorialManger {
 	private static TutorialManger mInstance;
 
-	// The dialog key of DialogResHoder.GetTutorialPrefabByKey and the type held when its page opens;
-	// a page's bit index is its position here.
-	private static readonly int[] TUTORIAL_DIALOG_KEY_ARRAY = { 1, 2, 3, 4, 5, 6 };
+	// The type held when a page opens; a page's bit index is its position here, and its dialog key
+	// of DialogResHoder.GetTutorialPrefabByKey is that position plus one.
 	private static readonly string[] TUTORIAL_COMBIN_TYPE_ARRAY = { "A_0", "Boom", "Crystal", "Shovel", "B_0", "E_0" };
 
 	private List<TutorialItemGuide> mAllGuideList;
@@ -26,9 +25,9 @@ public class TutorialManger {
 
 	public void Initialize() {
 		mAllGuideList = new List<TutorialItemGuide>();
-		for(int i = 0; i < TUTORIAL_DIALOG_KEY_ARRAY.Length; i++) {
+		for(int i = 0; i < TUTORIAL_COMBIN_TYPE_ARRAY.Length; i++) {
 			TutorialItemGuide guide = new TutorialItemGuide();
-			guide.Initialize(i, TUTORIAL_DIALOG_KEY_ARRAY[i], TUTORIAL_COMBIN_TYPE_ARRAY[i]);
+			guide.Initialize(i, i + 1, TUTORIAL_COMBIN_TYPE_ARRAY[i]);
 			mAllGuideList.Add(guide);
 		}
 		CheckAndShow();
