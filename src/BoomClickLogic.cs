@@ -65,21 +65,20 @@ public class BoomClickLogic : GameMangerSubClickLogicBasic {
             // needs 3 linked to merge.
             mCombineResult = dto.calculateCombinResultHelper.GetCombineResult(_tileInfo, null);
             if (mCombineResult.isCanCombine) {
-                CombineItemFactory.CreateNewItemByCombine(mCombineResult, DoRestLogic);
+                CombineItemFactory.CreateNewItemByCombine(mCombineResult, () => DoRestLogic(_tile.tileX, _tile.tileY));
             } else {
-                DoRestLogic();
+                DoRestLogic(_tile.tileX, _tile.tileY);
             }
         }
         else {
-            DoRestLogic();
+            DoRestLogic(_tile.tileX, _tile.tileY);
         }
     }
 
-    void DoRestLogic() {
-        // Uses the stored click coordinates, which are still set because ResetCacheData runs after
-        // DoBoomLogic returns; if the merge finishes later through its callback, the stored values
-        // may already be -1.
-        dto.monsterMoveHelper.CheckStuckMonster(mLastClickTileX, mLastClickTileY);
+    void DoRestLogic(int _tileX, int _tileY) {
+        // Takes the exploded tile from its caller: the stored click coordinates are already reset
+        // to -1 when a merge finishes later through its callback.
+        dto.monsterMoveHelper.CheckStuckMonster(_tileX, _tileY);
 
         DataManger.instance.currentSelectItemMeta = dto.choiceNextHelper.GetNextCombineItem();
         DataManger.instance.currentSelectTile = null;

@@ -23,8 +23,7 @@ public class ChestItemClickLogic:GameMangerSubClickLogicBasic {
     }
 
     public override void OnClickTile(EachPlayZoneTile _tile, DataEachTileInfo _tileInfo, MetaCombinItem _dropItemMeta) {
-        // Opening does not reset the stored tile, so a later click on the same tile goes straight
-        // to OpenChestLogic again.
+        // Opening resets the stored tile, so a new chest on the same tile needs its preview click.
         if(_tile.tileX == mLastClickTileX && _tile.tileY == mLastClickTileY) {
             OpenChestLogic(_tile,_tileInfo,_dropItemMeta);
         } else {
@@ -49,6 +48,8 @@ public class ChestItemClickLogic:GameMangerSubClickLogicBasic {
     }
 
     void OpenChestLogic(EachPlayZoneTile _tile, DataEachTileInfo _tileInfo, MetaCombinItem _dropItemMeta) {
+        mLastClickTileX = -1;
+        mLastClickTileY = -1;
         HideChestIcon();
         CombineItem combineItem = _tileInfo.item;
         combineItem.CleanTileReference();

@@ -69,8 +69,10 @@ public class FxUtils{
 		UILabel tf = clone.transform.FindChild ("SubNumTF").GetComponent<UILabel> ();
 		tf.text = "-" + _subCoinsNum;
 
-		clone.transform.DOLocalMoveY (100, 1.0f).SetRelative();
-		// Nothing here destroys this clone once the fade ends.
+		// The clone is destroyed when the rise ends, with the fade.
+		clone.transform.DOLocalMoveY (100, 1.0f).SetRelative().OnComplete(()=>{
+			CEGenerate.Destroy(clone);
+		});
 		CEDoTween.DONguiAlpha (clone, 0,1.0f);
 	}
 	#endregion

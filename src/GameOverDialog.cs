@@ -20,7 +20,7 @@ public class GameOverDialog : DialogBasic
 	private GameOverRewardListComponent mListComponent;
 
 	/// <summary>
-	/// Never reset, so a second OnShow on this instance adds to the earlier total.
+	/// Reset on each OnShow, so a second show on this instance counts only its own round.
 	/// </summary>
 	private int mTotalRewardCoinsNum;
 
@@ -38,6 +38,7 @@ public class GameOverDialog : DialogBasic
 	{
 		// The list persists across shows because Init runs only once.
 		mAllCellRenderDataList.Clear ();
+		mTotalRewardCoinsNum = 0;
 
 		CalculateCurrentRoundCellRenderList (_allItemList);
 

@@ -51,6 +51,12 @@ public class InSceneGameScoreLable : MonoBehaviour {
 		}
 		else if (currentScore < mLastCheckScore)
 		{
+			// A drop also kills a running count, so it cannot end on the old score.
+			if (mCurrentTween != null)
+			{
+				mCurrentTween.Kill();
+				mCurrentTween = null;
+			}
 			tweenValue = currentScore;
 		}
 		mLastCheckScore = currentScore;

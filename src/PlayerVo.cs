@@ -75,7 +75,7 @@ public class PlayerVo {
 			// 3000 starting coins only on a first run: no Coins key and no board save.
 			realCoins = 3000;
 		} else {
-			realStamina = 0;
+			realCoins = 0;
 		}
 
 		// 对于玩家体力数量的加载
