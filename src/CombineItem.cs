@@ -57,7 +57,7 @@ public class CombineItem : MonoBehaviour
 	{
 		// A lower tileY gives a higher depth. For example, (2,1) gets 52 and (2,5) gets 12.
 		// Initialize must run before this call.
-		mMcWidget.depth = (6 - tileY) * 10 + tileX;
+		mMcWidget.depth = (GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_Y - tileY) * 10 + tileX;
 	}
 
 	/// <summary>

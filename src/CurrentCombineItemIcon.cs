@@ -28,7 +28,7 @@ public class CurrentCombineItemIcon : MonoBehaviour
 				CEGenerate.AddChild(gameObject, mCurrentIcon);
 				UIWidget thisWidget = mCurrentIcon.GetComponent<UIWidget>();
 				// Fixed depth; must stay above the surrounding widgets.
-				thisWidget.depth = 40;
+				thisWidget.depth = GameSceneConfig.TOP_BAR_ICON_DEPTH;
 			}
 		}
 	}

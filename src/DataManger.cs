@@ -103,7 +103,7 @@ public class DataManger {
 			currentRoundScore = save.currentRoundScore;
 			currentRoundStepNum = save.currentRoundStepNum;
 			currentSelectItemMeta = save.currentSelectItemMeta;
-			currentSwapPlaceMeta = save.GetPlaceMeta(0, 5);
+			currentSwapPlaceMeta = save.GetPlaceMeta(GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_X, GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_Y);
 			if(save.allShopBoughtItemList != null) {
 				save.allShopBoughtItemList.ForEach(item => GetOrCreateBuyShopItemVo(item.metaID).alreadyBuyNum = item.alreadyBuyNum);
 			}

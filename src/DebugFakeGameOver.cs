@@ -5,8 +5,8 @@ public class DebugFakeGameOver : MonoBehaviour {
 
 	public void OnClick() {
 		var items = new List<CombineItem>();
-		for(var x = 0; x < 6; x++) {
-			for(var y = 0; y < 6; y++) {
+		for(var x = 0; x < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X; x++) {
+			for(var y = 0; y < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_Y; y++) {
 				var info = DataManger.instance.GetTileInfo(x, y);
 				if(info != null && info.item != null) {
 					var item = info.item;

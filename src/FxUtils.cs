@@ -88,7 +88,7 @@ public class FxUtils{
 
 		var widget = clone.GetComponent<UIWidget> ();
 		// Depth 100 keeps the coins label over the tiles.
-		widget.depth = 100;
+		widget.depth = GameSceneConfig.OPEN_CHEST_FLY_FX_DEPTH;
 		UILabel addNumTF = clone.transform.FindChild ("AddNumTF").GetComponent<UILabel> ();
 		addNumTF.text = "+" + _gainCoinsNum;
 		// Rises 120 units over 0.7 seconds and is destroyed when the scaling ends.

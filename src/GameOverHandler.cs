@@ -49,8 +49,8 @@ public class GameOverHandler
 		
 		
 		List<CombineItem> allItemList = new List<CombineItem> ();
-		for (int x = 0; x < 6; x++) {
-			for (int y = 0; y < 6; y++) {
+		for (int x = 0; x < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X; x++) {
+			for (int y = 0; y < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_Y; y++) {
 				DataEachTileInfo tileInfo = DataManger.instance.GetTileInfo (x, y);
 				
 				if (tileInfo != null && tileInfo.item != null) {
@@ -91,10 +91,10 @@ public class GameOverHandler
 	{
 		bool hasBoomSwapPlaceHandle = false;
 		
-		for (int x = 0; x < 6; x++) {
-			for (int y = 0; y < 6; y++) {
+		for (int x = 0; x < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X; x++) {
+			for (int y = 0; y < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_Y; y++) {
 				
-				if (x == 0 && y == 5) {
+				if (x == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_X && y == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_Y) {
 					if (DataManger.instance.currentSwapPlaceMeta != null && DataManger.instance.currentSwapPlaceMeta.itemType == "boom") {
 						hasBoomSwapPlaceHandle = true;
 					}

@@ -14,12 +14,12 @@ public class GameOverHaveBoomGuideArrow : MonoBehaviour
 	{
 		mHidePosV3 = guideArrow.transform.localPosition;
 		
-		Vector3 pos = GameSceneUtils.GetPlayZoneTileCenterPos (0, 5);
+		Vector3 pos = GameSceneUtils.GetPlayZoneTileCenterPos (GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_X, GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_Y);
 		
 		// The arrow sits 90 units above the swap slot tile (0,5).
 		mToV3 = new Vector3 (pos.x, pos.y + 90, pos.z);
 		
-		guideArrow.depth = 100; 
+		guideArrow.depth = GameSceneConfig.BOOM_GUIDE_ARROW_DEPTH; 
 	}
 	
 	

@@ -40,7 +40,7 @@ public class GameSceneUtils
 	public static bool IsSwapTile(int _tileX, int _tileY)
 	{
 		// The swap slot is the cell at x 0, y 5.
-		return (_tileX == 0 && _tileY == 5);
+		return (_tileX == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_X && _tileY == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_Y);
 	}
 	
 	public static bool IsBoom(MetaCombinItem _meta)

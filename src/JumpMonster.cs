@@ -34,9 +34,9 @@ public class JumpMonster : MonsterBasic {
 	DataEachTileInfo GetRandomEmptyTile(){
 		List<DataEachTileInfo> emptyTileInfoList = new List<DataEachTileInfo>();
 		// Scans the whole six by six board; tiles without info are skipped.
-		for (int x = 0; x < 6; x++)
+		for (int x = 0; x < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X; x++)
 		{
-			for (int y = 0; y < 6; y++)
+			for (int y = 0; y < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_Y; y++)
 			{
 				DataEachTileInfo eachTileInfo = DataManger.instance.GetTileInfo(x,y);
 				if (eachTileInfo != null && eachTileInfo.item == null){

@@ -14,9 +14,9 @@ public class JumpMonsterIsStuckCalculateHelper : IIsStuckCalculateHelper {
 		if (checkTimeID != mLastTimeCheckID){
 			checkTimeID = mLastTimeCheckID;
 			mLastCheckResult = true;
-			for (int i = 0; i < 6; i++)
+			for (int i = 0; i < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X; i++)
 			{
-				for (int j = 0; j < 6; j++)
+				for (int j = 0; j < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_Y; j++)
 				{
 					DataEachTileInfo tileInfo = DataManger.instance.GetTileInfo(i,j);
 					// Any empty tile anywhere means a jump monster can still move.

@@ -134,8 +134,8 @@ public class MonsterMoveHelper
 	
 	void FindAllGrave ()
 	{
-		for (int x = 0; x < 6; x++) {
-			for (int y = 0; y < 6; y++) {
+		for (int x = 0; x < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X; x++) {
+			for (int y = 0; y < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_Y; y++) {
 				DataEachTileInfo tileInfo = DataManger.instance.GetTileInfo (x, y);
 				
 				// Only items whose combine type is "C_0" count as graves here.

@@ -43,11 +43,11 @@ public class NewRoundLogicHelper
 	
 	void ResetMap (bool _isFromSaveData)
 	{
-		for (int x = 0; x < 6; x++) {
-			for (int y = 0; y < 6; y++) {
+		for (int x = 0; x < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X; x++) {
+			for (int y = 0; y < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_Y; y++) {
 				
 				// (0,5) is the swap slot, so it is never marked as a play zone tile.
-				if (x == 0 && y == 5) {
+				if (x == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_X && y == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_Y) {
 					continue;
 				}
 				
@@ -66,10 +66,10 @@ public class NewRoundLogicHelper
 	
 	void DoResetMapFromSaveData ()
 	{
-		for (int x = 0; x < 6; x++) {
-			for (int y = 0; y < 6; y++) {
+		for (int x = 0; x < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X; x++) {
+			for (int y = 0; y < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_Y; y++) {
 				
-				if (x == 0 && y == 5) {
+				if (x == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_X && y == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_Y) {
 					continue;
 				}
 				
@@ -87,10 +87,10 @@ public class NewRoundLogicHelper
 	{
 		List<VectorInt2> indexList = new List<VectorInt2> ();
 		
-		for (int x = 0; x < 6; x++) {
-			for (int y = 0; y < 6; y++) {
+		for (int x = 0; x < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X; x++) {
+			for (int y = 0; y < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_Y; y++) {
 				
-				if (x == 0 && y == 5) {
+				if (x == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_X && y == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_Y) {
 					continue;
 				}
 				

@@ -88,8 +88,7 @@ public class SaveDataVo {
 		SyncFromDataManger();
 		isHaveData = true;
 		string jsonData = JsonUtility.ToJson(this);
-		// This literal equals SAVE_KEY, which Load and PlayerVo read.
-		ObscuredPrefs.SetString("save", jsonData);
+		ObscuredPrefs.SetString(SAVE_KEY, jsonData);
 		PlayerVo.instance.Save();
 	}
 
@@ -120,9 +119,9 @@ public class SaveDataVo {
 
 		// The board is 6 by 6, so there are at most 36 entries. Cell (0,5) is the swap slot, saved
 		// from currentSwapPlaceMeta rather than from its tile info.
-		for(var x = 0; x < 6; x++) {
-			for(var y = 0; y < 6; y++) {
-				if(x == 0 && y == 5) {
+		for(var x = 0; x < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X; x++) {
+			for(var y = 0; y < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_Y; y++) {
+				if(x == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_X && y == GameSceneConfig.GAME_PLAY_ZONE_SWAP_PLACE_TILE_Y) {
 					TryToAddNewSaveTileVo(x, y, DataManger.instance.currentSwapPlaceMeta);
 				} else {
 					var tileInfo = DataManger.instance.GetTileInfo(x, y);
