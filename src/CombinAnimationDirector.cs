@@ -138,7 +138,7 @@ public class CombinAnimationDirector {
 
 		// Clones the first child of the icon placeholder into the play zone and puts it at the
 		// placeholder's world position, so it starts where the top bar icon is.
-		GameObject itemClone = Object.Instantiate(npcDropIcon.transform.GetChild(0).gameObject) as GameObject;
+		GameObject itemClone = Object.Instantiate(npcDropIcon.transform.GetChild(0).gameObject);
 		CEGenerate.AddChild(playZone,itemClone);
 		itemClone.transform.position = npcDropIcon.transform.position;
 		

@@ -12,7 +12,7 @@ public class FxUtils{
 	/// </summary>
 	static public void PlayBoomExplosionFx(int _tileX,int _tileY){
 		var gamePlayZoneGo = CECacaheFind.instance.GetGameObjectByFullPath ("UI Root/MiddlePanel/CenterArea/GameTile/GamePlayZone");
-		var selectTileWeight = CECacaheFind.instance.GetCompoentInGameObject<UIWidget> ("UI Root/MiddlePanel/CenterArea/GameTile/GamePlayZone/SelectTile");;
+		var selectTileWeight = CECacaheFind.instance.GetCompoentInGameObject<UIWidget> ("UI Root/MiddlePanel/CenterArea/GameTile/GamePlayZone/SelectTile");
 		Vector3 localTargetPosV3 = GameSceneUtils.GetPlayZoneTileCenterPos (_tileX, _tileY);
 		var boomFxGo = GameObject.Instantiate (FxResHolder.instance.BoomExplosionFXPrefab);
 		var mainFxRqm=boomFxGo.GetComponent<RenderQueueModifier> ();

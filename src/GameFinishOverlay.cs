@@ -26,7 +26,7 @@ public class GameFinishOverlay : DialogBasic
 
     public UITable scrollViewTable;
 
-    public UnityEngine.GameObject CellRenderPrefab;
+    public GameObject CellRenderPrefab;
 
     private List<GameOverCellRenderData> mAllCellRenderDataList;
 

@@ -16,7 +16,7 @@ public class GameItemSubContent :MonoBehaviour{
 		// The array is copied to a list only to use ForEach.
 		MetaManger.instance.GetShopCanBuyItemArray ().ToList().ForEach (x => {
 			var gameObjecBuyItem=	GameObject.Instantiate(this.CellRenderPrefab);
-			var ogameObjecBuyItemSp=gameObjecBuyItem.GetComponent<ShopGameItemCellRender>();;
+			var ogameObjecBuyItemSp=gameObjecBuyItem.GetComponent<ShopGameItemCellRender>();
 			CEGenerate.AddChild(tableView,ogameObjecBuyItemSp);
 			ogameObjecBuyItemSp.Refresh(x.ID,_onClickBuyItemBtnCallback);
 		});

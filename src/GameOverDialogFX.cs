@@ -65,8 +65,7 @@ public class GameOverDialogFX : MonoBehaviour
     private Vector3 GetRandomPosInZone()
     {
         Vector2 _size = firewrokFXZone.localSize;
-        Vector3 _pos;
-        _pos = new Vector3();
+        Vector3 _pos = new Vector3();
         // Positions run from 0 to the zone size, so the zone pivot sets where they land.
         _pos.x = Random.Range(0,_size.x);
         _pos.y = Random.Range(0, _size.y);

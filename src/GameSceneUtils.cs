@@ -26,12 +26,11 @@ public class GameSceneUtils
 		if (originalGo != null)
 		{
 			// Returns an independent clone; the cached original stays untouched.
-			GameObject cloneGo = MonoBehaviour.Instantiate(originalGo) as GameObject;
-			return cloneGo;
+			return MonoBehaviour.Instantiate(originalGo);
 		}
 		else
 		{
-			Debug.LogErrorFormat("Can't find prefab at : {0} ", new object[] {_fullPath});
+			Debug.LogErrorFormat("Can't find prefab at : {0} ", _fullPath);
 			// Callers must handle null when the path is not found.
 			return null;
 		}

@@ -56,7 +56,7 @@ public class ItemAnimationUtils
 			CEGenerate.Destroy (_target);
 		});
 		
-		CopyEngine.CEDoTween.DONguiAlpha (_target, 0f, 0.5f);
+		CEDoTween.DONguiAlpha (_target, 0f, 0.5f);
 
 	}
 	

@@ -11,11 +11,11 @@ public class JumpMonsterAnimator : MonsterAnimatorBasic
 	{
 		// The animators are looked up lazily once, because mTarget is set only after construction.
 		if(mFaceAnimator == null){
-			mFaceAnimator = (mTarget.transform.FindChild("Body/Face")).GetComponent<Animator>();	
+			mFaceAnimator = mTarget.transform.FindChild("Body/Face").GetComponent<Animator>();	
 		}
 		
 		if(mHandAnimator == null){
-			mHandAnimator = (mTarget.transform.FindChild("Hand")).GetComponent<Animator>();	
+			mHandAnimator = mTarget.transform.FindChild("Hand").GetComponent<Animator>();	
 		}
 		
 		CEGenerate.StartCoroutine(DoPlayMoveToNewPlaceAnimation(_tileX , _tileY));

@@ -30,10 +30,7 @@ public class MonsterBasic : CombineItem {
 		CleanTileReference();
 		Destroy(gameObject);
 		
-		CombineItem item = CombineItemFactory.CreateNewItemWithoutAnimation(graveMeta,tileX,tileY);
-		
-		
-		return item;
+		return CombineItemFactory.CreateNewItemWithoutAnimation(graveMeta,tileX,tileY);
 	}
 
 	public override void CleanTileReference ()
@@ -42,10 +39,10 @@ public class MonsterBasic : CombineItem {
 		// either type falls to the error branch.
 		if (GetType() == typeof(WalkMonster))
 		{
-			DataManger.instance.allMoveMonsterList.Remove((WalkMonster) this);
+			DataManger.instance.allMoveMonsterList.Remove(this);
 		}else if (GetType() == typeof(JumpMonster))
 		{
-			DataManger.instance.allJumpMonsterList.Remove((JumpMonster) this);
+			DataManger.instance.allJumpMonsterList.Remove(this);
 		}else{
 			Debug.LogErrorFormat("Call TurnToGave to remove self from dataManger, but self type not MoveMonster or JumpMonster, self type is :{0} ",GetType());
 		}

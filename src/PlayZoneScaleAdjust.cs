@@ -46,8 +46,7 @@ public class PlayZoneScaleAdjust : MonoBehaviour {
 			// The scale is written only when it changes, although it is checked every frame.
 			if (mLastCheckScale != scale){
 				mLastCheckScale = scale;
-				Vector3 v3 = new Vector3(scale,scale,scale);
-				transform.localScale = v3;
+				transform.localScale = new Vector3(scale,scale,scale);
 			}
 		}
 	}

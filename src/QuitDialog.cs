@@ -5,7 +5,7 @@ using System;
 /// Confirms quitting the game.
 /// </summary>
 public class QuitDialog : DialogBasic {
-	private System.Action mOnCacnel;
+	private Action mOnCacnel;
 	public void SetCancelCallback(Action _onCancel){
 		this.mOnCacnel = _onCancel;
 	}

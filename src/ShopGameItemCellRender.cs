@@ -20,7 +20,7 @@ public class ShopGameItemCellRender : MonoBehaviour
 
 	public void Refresh(int _metaID,Action<ShopBuyItemVo> _onClickBuyBtnCallback){
 		this.mOnClickBuyBtn = _onClickBuyBtnCallback;
-		this.mVo =	DataManger.instance.GetOrCreateBuyShopItemVo (_metaID);;
+		this.mVo =	DataManger.instance.GetOrCreateBuyShopItemVo (_metaID);
 		this.costNumTF.text = string.Empty+mVo.meta.shopBuyItemCost;
 		// Left this round is the round limit minus bought so far, so a limit of 3 with 1 bought
 		// shows "2/3".

@@ -21,8 +21,7 @@ public class WalkMonster : MonsterBasic {
 		// giving up.
 		mDirArray.Shuffle();
 		foreach (DIRECTION dir in mDirArray) {
-			bool result = TryToMoveToDirection(dir);
-			if (result){
+			if (TryToMoveToDirection(dir)){
 				return true;
 			}
 		}

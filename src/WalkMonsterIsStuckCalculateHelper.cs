@@ -32,8 +32,7 @@ public class WalkMonsterIsStuckCalculateHelper : IIsStuckCalculateHelper {
 		mFindOpenStack.Push(dataTileInfo);
 
 		while (mFindOpenStack.Count > 0) {
-			bool result = DoCheckTile(mFindOpenStack.Pop());
-			if (result){
+			if (DoCheckTile(mFindOpenStack.Pop())){
 				return false;
 			}
 		}
