@@ -237,7 +237,7 @@ public static class Scenes
 		holder.CombinItemFXPrefab = Particles("CombinItemFX");
 		holder.BoomExplosionFXPrefab = Particles("BoomExplosionFX");
 		Add<RenderQueueModifier>(holder.BoomExplosionFXPrefab, "Light");
-		Add<RenderQueueModifier>(holder.BoomExplosionFXPrefab, "Fansi");
+		Add<RenderQueueModifier>(holder.BoomExplosionFXPrefab, "SecondFx");
 		holder.ItemDropScoreFXPrefab = Prefab("ItemDropScoreFX");
 		Go("iconPH", holder.ItemDropScoreFXPrefab);
 		Label(holder.ItemDropScoreFXPrefab, "ScoreTF");

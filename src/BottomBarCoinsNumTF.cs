@@ -12,7 +12,7 @@ public class BottomBarCoinsNumTF : MonoBehaviour
 	/// <summary>
 	/// The -1 start value forces a tween on the first frame.
 	/// </summary>
-	int mLastCheckScore;
+	int mLastCheckCoins;
 	
 	Tweener mCurrentTween;
 	
@@ -29,14 +29,14 @@ public class BottomBarCoinsNumTF : MonoBehaviour
 	void Start ()
 	{
 		mLabel = GetComponent<UILabel> ();
-		mLastCheckScore = -1;
+		mLastCheckCoins = -1;
 	}
 	
 	void Update ()
 	{
-		int currentScore = PlayerVo.instance.fastGetCoinsNum;
+		int currentCoins = PlayerVo.instance.fastGetCoinsNum;
 		
-		if (currentScore != mLastCheckScore) {
+		if (currentCoins != mLastCheckCoins) {
 			// Any running tween is killed so that only one tween drives the label and it always
 			// ends on the newest value.
 			if (mCurrentTween != null) {
@@ -45,17 +45,17 @@ public class BottomBarCoinsNumTF : MonoBehaviour
 			}
 			
 			mCurrentTween = DOTween.To (() => tweenValue, (x) => tweenValue = x,
-				currentScore, 0.5f).OnComplete (() => {
+				currentCoins, 0.5f).OnComplete (() => {
 					mCurrentTween = null;
 				});
 		}
 		
 		// The effect plays only when coins drop, and it shows the amount spent. It never plays on
-		// the first frame, because mLastCheckScore is -1 then.
-		if (currentScore < mLastCheckScore) {
-			FxUtils.PlayBottomShopSubCoinsFX (transform.parent, fxStartPosPH.localPosition, (mLastCheckScore - currentScore));	
+		// the first frame, because mLastCheckCoins is -1 then.
+		if (currentCoins < mLastCheckCoins) {
+			FxUtils.PlayBottomShopSubCoinsFX (transform.parent, fxStartPosPH.localPosition, (mLastCheckCoins - currentCoins));	
 		}
 		
-		mLastCheckScore = currentScore; 
+		mLastCheckCoins = currentCoins; 
 	}
 }

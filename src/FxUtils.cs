@@ -12,17 +12,17 @@ public class FxUtils{
 	/// </summary>
 	static public void PlayBoomExplosionFx(int _tileX,int _tileY){
 		var gamePlayZoneGo = CECacaheFind.instance.GetGameObjectByFullPath ("UI Root/MiddlePanel/CenterArea/GameTile/GamePlayZone");
-		var selectTileWeight = CECacaheFind.instance.GetCompoentInGameObject<UIWidget> ("UI Root/MiddlePanel/CenterArea/GameTile/GamePlayZone/SelectTile");
+		var selectTileWidget = CECacaheFind.instance.GetCompoentInGameObject<UIWidget> ("UI Root/MiddlePanel/CenterArea/GameTile/GamePlayZone/SelectTile");
 		Vector3 localTargetPosV3 = GameSceneUtils.GetPlayZoneTileCenterPos (_tileX, _tileY);
 		var boomFxGo = GameObject.Instantiate (FxResHolder.instance.BoomExplosionFXPrefab);
 		var mainFxRqm=boomFxGo.GetComponent<RenderQueueModifier> ();
 		// The main effect and its first two children all take the SelectTile widget as render
 		// queue target, so the prefab needs at least two children with a RenderQueueModifier.
-		mainFxRqm.m_target = selectTileWeight;
+		mainFxRqm.m_target = selectTileWidget;
 		var lightFxRqm=boomFxGo.transform.GetChild(0).GetComponent<RenderQueueModifier> ();
-		lightFxRqm.m_target=selectTileWeight;
-		var fansi=boomFxGo.transform.GetChild(1).GetComponent<RenderQueueModifier> ();
-		fansi.m_target=selectTileWeight;
+		lightFxRqm.m_target=selectTileWidget;
+		var secondFxRqm=boomFxGo.transform.GetChild(1).GetComponent<RenderQueueModifier> ();
+		secondFxRqm.m_target=selectTileWidget;
 		CEGenerate.AddChild (gamePlayZoneGo, boomFxGo);
 		boomFxGo.transform.localPosition = localTargetPosV3;
 	}
@@ -117,10 +117,10 @@ public class FxUtils{
 	static public void PlayAddScoreFx(MetaCombinItem _meta,Vector3 _targetTileCenterPosV3){
 		var gamePlayZoneGo = CECacaheFind.instance.GetGameObjectByFullPath ("UI Root/MiddlePanel/CenterArea/GameTile/GamePlayZone");
 		var addScoreFX=GameObject.Instantiate(FxResHolder.instance.ItemDropScoreFXPrefab);
-		var bPotrait = addScoreFX.transform.FindChild ("iconPH");
+		var iconPH = addScoreFX.transform.FindChild ("iconPH");
 		var iconWidget = CombineItemFactory.NewCombinItemIcon (_meta);
 		iconWidget.depth = 100;
-		CEGenerate.AddChild( bPotrait, iconWidget);
+		CEGenerate.AddChild( iconPH, iconWidget);
 		var scoreTF = addScoreFX.transform.FindChild ("ScoreTF").GetComponent<UILabel> ();
 		scoreTF.text = "+ "+ _meta.combineScore; 
 		scoreTF.depth = 100;

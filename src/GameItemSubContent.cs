@@ -15,10 +15,10 @@ public class GameItemSubContent :MonoBehaviour{
 		
 		// The array is copied to a list only to use ForEach.
 		MetaManger.instance.GetShopCanBuyItemArray ().ToList().ForEach (x => {
-			var gameObjecBuyItem=	GameObject.Instantiate(this.CellRenderPrefab);
-			var ogameObjecBuyItemSp=gameObjecBuyItem.GetComponent<ShopGameItemCellRender>();
-			CEGenerate.AddChild(tableView,ogameObjecBuyItemSp);
-			ogameObjecBuyItemSp.Refresh(x.ID,_onClickBuyItemBtnCallback);
+			var cellRenderGo=	GameObject.Instantiate(this.CellRenderPrefab);
+			var cellRenderSp=cellRenderGo.GetComponent<ShopGameItemCellRender>();
+			CEGenerate.AddChild(tableView,cellRenderSp);
+			cellRenderSp.Refresh(x.ID,_onClickBuyItemBtnCallback);
 		});
 		this.tableView.Reposition ();
 	}

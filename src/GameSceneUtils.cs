@@ -9,14 +9,14 @@ public class GameSceneUtils
 	{
 		// Path must match the scene hierarchy; rows are Line_Y and cells PlayZoneTile_X.
 		string thisPath = "UI Root/MiddlePanel/CenterArea/GameTile/GamePlayZone/Line_"+_tileIndexY+"/PlayZoneTile_"+_tileIndexX;
-		UIWidget additionTileGoUIWidget = CECacaheFind.instance.GetCompoentInGameObject<UIWidget>(thisPath);
-		Transform parentTileGoParentTrans = additionTileGoUIWidget.transform.parent;
+		UIWidget tileWidget = CECacaheFind.instance.GetCompoentInGameObject<UIWidget>(thisPath);
+		Transform lineTrans = tileWidget.transform.parent;
 		
-		Vector3 returnPosV3 = additionTileGoUIWidget.transform.localPosition;
-		returnPosV3.x += additionTileGoUIWidget.width/2;
+		Vector3 returnPosV3 = tileWidget.transform.localPosition;
+		returnPosV3.x += tileWidget.width/2;
 		// Y comes from the row's parent, not the tile itself.
-		returnPosV3.y = parentTileGoParentTrans.localPosition.y;
-		returnPosV3.y += additionTileGoUIWidget.height/2;
+		returnPosV3.y = lineTrans.localPosition.y;
+		returnPosV3.y += tileWidget.height/2;
 		return returnPosV3;
 	}
 	
