@@ -136,7 +136,7 @@ public static class Player
 				for (int x = 0; x < GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X; x++) text.Append(data.GetBgTileAttributeByTileIndex(x, y) + " ");
 				text.AppendLine();
 			}
-			text.AppendLine("    " + string.Concat(Enumerable.Range(0, 6).Select(x => ("x" + x).PadRight(9))));
+			text.AppendLine("    " + string.Concat(Enumerable.Range(0, GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X).Select(x => ("x" + x).PadRight(9))));
 		}
 		text.AppendLine("labels:");
 		Walk(text, go => go.GetComponent<UILabel>() is UILabel label && label.text.Length > 0 ? label.text : null);

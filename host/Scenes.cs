@@ -130,7 +130,7 @@ public static class Scenes
 	static void MakeTopBar(GameObject topBar)
 	{
 		NPCHandler npc = Add<NPCHandler>(topBar, "NPC", 250);
-		npc.allMovePosV3Array = Enumerable.Range(0, 6).Select(x => Go("NPCPos_" + x, topBar, x * 100).transform).ToArray();
+		npc.allMovePosV3Array = Enumerable.Range(0, GameSceneConfig.GAME_PLAY_ZONE_TILE_NUM_X).Select(x => Go("NPCPos_" + x, topBar, x * 100).transform).ToArray();
 		npc.leftHand = Add<Animator>(npc.gameObject, "LeftHand").gameObject.AddComponent<NPCHandAnimation>();
 		npc.rightHand = Add<Animator>(npc.gameObject, "RightHand").gameObject.AddComponent<NPCHandAnimation>();
 		npc.eye = Add<Animator>(npc.gameObject, "Eye").gameObject.AddComponent<NPCEyeAnimation>();
